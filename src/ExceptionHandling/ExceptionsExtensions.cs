@@ -1,0 +1,69 @@
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using System;
+using EVSANO.Core.Exceptions;
+using EVSANO.Web.Exceptions;
+
+namespace EVSANO.Web.ExceptionHandling
+{
+    public static class ExceptionsExtensions
+    {
+        public static ProblemDetails ToProblemDetails(this Exception exception, HttpContext context)
+        {
+            return exception switch
+            {
+                U1ModelValidationException mv => mv.ToProblemDetails(context),
+                U1Exception ue => ue.ToProblemDetails(context),
+                UnauthorizedAccessException uac => uac.ToProblemDetails(context),
+                _ => new ProblemDetails
+                {
+                    Status = 500,
+                    Instance = context.Request.Path,
+                    Detail = exception.Message,
+                    Title = "Ошибка"
+                }
+            };
+        }
+
+        public static ProblemDetails ToProblemDetails(this U1Exception exception, HttpContext context)
+        {
+            return new ProblemDetails
+            {
+                Status = exception.GetHttpStatusCode(),
+                Instance = context.Request.Path,
+                Detail = exception.Detail,
+                Title = exception.Title
+            };
+        }
+
+        public static ValidationProblemDetails ToProblemDetails(this U1ModelValidationException exception, HttpContext context)
+        {
+            var vp = new ValidationProblemDetails
+            {
+                Status = exception.GetHttpStatusCode(),
+                Instance = context.Request.Path,
+                Detail = exception.Message + " ",
+                Title = "Ошибка"
+            };
+
+            foreach (var k in exception.Errors.Keys)
+            {
+                vp.Errors.Add(k, exception.Errors[k]);
+                vp.Detail += string.Join(";", exception.Errors[k]);
+            }
+
+            return vp;
+        }
+
+        public static ProblemDetails ToProblemDetails(this UnauthorizedAccessException exception, HttpContext context)
+        {
+            return new ProblemDetails
+            {
+                Status = 401,
+                Instance = context.Request.Path,
+                Detail = exception.Message,
+                Title = "Ошибка авторизации"
+            };
+        }
+    }
+}
