@@ -23,7 +23,7 @@ namespace EVSANO.Core.Exceptions
             set { _detail = value; }
         }
 
-        public virtual int GetHttpStatusCode()
+        public int GetHttpStatusCode()
         {
             return 400;
         }
