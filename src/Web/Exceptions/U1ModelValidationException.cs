@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using System.Linq;
 using EVSANO.Core.Exceptions;
+using Microsoft.AspNetCore.Mvc.ModelBinding;
 
 namespace EVSANO.Web.Exceptions
 {
@@ -9,7 +9,7 @@ namespace EVSANO.Web.Exceptions
         public Dictionary<string, string[]> Errors { get; } =
             new Dictionary<string, string[]>();
 
-        public U1ModelValidationException(Microsoft.AspNetCore.Mvc.ModelBinding.ModelStateDictionary modelStateDict) :
+        public U1ModelValidationException(ModelStateDictionary modelStateDict) :
             base("Ошибки проверки входных данных.")
         {
             foreach (var k in modelStateDict.Keys)
