@@ -17,7 +17,7 @@ namespace EVSANO.Web.ExceptionHandling
                 UnauthorizedAccessException uac => uac.ToProblemDetails(context),
                 _ => new ProblemDetails
                 {
-                    Status = 500,
+                    Status = StatusCodes.Status500InternalServerError,
                     Instance = context.Request.Path,
                     Detail = exception.Message,
                     Title = "Ошибка"
@@ -59,7 +59,7 @@ namespace EVSANO.Web.ExceptionHandling
         {
             return new ProblemDetails
             {
-                Status = 401,
+                Status = StatusCodes.Status401Unauthorized,
                 Instance = context.Request.Path,
                 Detail = exception.Message,
                 Title = "Ошибка авторизации"

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.AspNetCore.Http;
 
 namespace EVSANO.Core.Exceptions
 {
@@ -25,7 +26,7 @@ namespace EVSANO.Core.Exceptions
 
         public int GetHttpStatusCode()
         {
-            return 400;
+            return StatusCodes.Status400BadRequest;
         }
     }
 }
