@@ -12,9 +12,9 @@ namespace EVSANO.Web.ExceptionHandling
         {
             return exception switch
             {
-                U1ModelValidationException mv => mv.ToProblemDetails(context),
-                U1Exception ue => ue.ToProblemDetails(context),
-                UnauthorizedAccessException uac => uac.ToProblemDetails(context),
+                U1ModelValidationException modelValidationException => modelValidationException.ToProblemDetails(context),
+                U1Exception u1Exception => u1Exception.ToProblemDetails(context),
+                UnauthorizedAccessException unauthorizedAccessException => unauthorizedAccessException.ToProblemDetails(context),
                 _ => new ProblemDetails
                 {
                     Status = StatusCodes.Status500InternalServerError,
